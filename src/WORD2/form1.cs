@@ -82,6 +82,7 @@ namespace WORD2
             {
                 System.Windows.Forms.MessageBox.Show("Hatalı Gonderim !", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Stop);
                 this.Close();
+                return;
             }
             try
             {                
