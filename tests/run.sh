@@ -21,17 +21,20 @@ run() {
   wait $p; rc=$?
 }
 
-# column 20 and 171 are dropped, 21 and 170 kept; the line after the empty one is not converted
+# column 20 and 171 are dropped, 21 and 170 kept, shorter lines kept as far as they reach;
+# mode 1 turns each run of spaces into one; mode 0 stops at the empty line, mode 1 at the end
 pad=$(printf '%144s' | tr ' ' .)
 pad149=$(printf '%149s' | tr ' ' -)
 l1="xxxxxxxxxxxxxxxxxxxĴaç»ĴĿb${pad}ZZç»"
 l2="ççççç»»»»»ĴĴĴĴĴĿĿĿĿĿ${pad149}»ç"
+l3="$(printf '%20s')a  b   c"
 for m in 0 1; do
   d=$top/mode$m; mkdir "$d"
-  printf '%s\n' "$l1" "$l2" "" "$l1" > "$d/rapor.txt"
+  printf '%s\n' "$l1" "$l2" "$l3" tiny > "$d/rapor.txt"
+  [ $m = 0 ] && printf '%s\n' "" "$l1" >> "$d/rapor.txt"
   printf '%s\n' $m rapor.txt hedef.txt > "$d/$veri"
   run "$d"
-  if [ $m = 0 ]; then e=("a═»══b$pad" "$pad149»"); else e=("aç═══b$pad" "$pad149═"); fi
+  if [ $m = 0 ]; then e=("a═»══b$pad" "$pad149»" "a  b   c" ""); else e=("aç═══b$pad" "$pad149═" "a b c" ""); fi
   [ $rc = 0 ] && diff <(printf '%s\n' "${e[@]}") "$d/hedef.txt"
   result "conversion, mode $m" $?
 done
@@ -41,6 +44,13 @@ printf '%s\n' 0 yok.txt hedef.txt > "$d/$veri"
 run "$d" ok
 [ "$box" ] && [ $rc = 0 ] && [ ! -e "$d/hedef.txt" ]
 result "source not there: box Hata, exit 0, no target" $?
+
+d=$top/badmode; mkdir "$d"
+printf '%s\n' "$l1" > "$d/rapor.txt"
+printf '%s\n' x rapor.txt hedef.txt > "$d/$veri"
+run "$d" ok
+[ "$box" ] && [ $rc = 0 ]
+result "mode not a number: box Hata, exit 0" $?
 
 d=$top/noveri; mkdir "$d"
 run "$d" ok

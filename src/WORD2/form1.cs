@@ -100,7 +100,7 @@ namespace WORD2
             }
             try
             {
-                while (satir != "")
+                while (satir != null && satir != "")
                 {
 
                     if (Convert.ToInt32(secim) == 0)
@@ -113,7 +113,7 @@ namespace WORD2
                     }
                     satir = satir.Replace('Ĵ', '═');
                     satir = satir.Replace('Ŀ', '═');
-                    satir = satir.Substring(20, 150);
+                    satir = satir.Length > 20 ? satir.Substring(20, Math.Min(150, satir.Length - 20)) : "";
                     for (int i = 0; i < satir.Length; i++)
                     {
                         dizim.Add(satir.Substring(i, 1));
@@ -122,7 +122,7 @@ namespace WORD2
                     {
                         if (Convert.ToInt32(secim) == 1)
                         {
-                            if (dizim[k].ToString() == " " && Convert.ToInt32(secim) == 0)
+                            if (dizim[k].ToString() == " ")
                             {
                                 if (sayac < 1)
                                 {
@@ -153,6 +153,9 @@ namespace WORD2
             }
             catch
             {
+                MessageBox.Show("Hatalı Gonderim !", "Hata", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                this.Close();
+                return;
             }
             try
             {
