@@ -19,7 +19,6 @@ namespace WORD2
         StreamWriter yaz;
         System.IO.StreamReader txtoku;
         int sayac = 1;
-        ArrayList dizi = new ArrayList();
         ArrayList dizim = new ArrayList();
         /// <summary>
         /// Required designer variable.
